@@ -42,10 +42,10 @@ namespace Expression.Blend.DataStore.DataStore
         {
             foreach (WeakReference weakref in registrar)
             {
-                if (!weakref.IsAlive)
+                DataStore dataStore = (DataStore)weakref.Target;
+                if (dataStore == null)
                     continue;
 
-                DataStore dataStore = (DataStore)weakref.Target;
                 dataStore.FirePropertyChanged(property);
             }
         }
